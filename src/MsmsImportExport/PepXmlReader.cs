@@ -212,8 +212,8 @@ namespace MsmsImportExport
 
             var accession = hitXml.RequiredAttribute(proteinAttribute).Value;
             var description = hitXml.OptionalAttributeText(proteinDescriptionAttribute);
-            // A missing protein_mw gives 0, not ProteinInformation.UnknownMass (-1.0).
-            var mass = hitXml.OptionalAttributeNumber(proteinMWAttribute, 0);
+            // A missing protein_mw gives ProteinInformation.UnknownMass (-1.0).
+            var mass = hitXml.OptionalAttributeNumber(proteinMWAttribute, ProteinInformation.UnknownMass);
             var protein = new ProteinInformation(accession, description, mass);
 
             var modifications = new List<PeptideModification>();

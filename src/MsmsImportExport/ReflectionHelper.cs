@@ -31,7 +31,8 @@ namespace MsmsImportExport
 
             try
             {
-                // A null value cast to a value type T also surfaces as the "Incorrect type" error.
+                // A null value unboxed into a value type T throws NullReferenceException, which also
+                // surfaces as the "Incorrect type" error.
                 return (T)property.GetValue(target, new object[0]);
             }
             catch (ArgumentException ex)
@@ -39,7 +40,7 @@ namespace MsmsImportExport
                 var message = string.Format(CultureInfo.CurrentCulture, "No get method for property '{0}'.", propertyName);
                 throw new InvalidOperationException(message, ex);
             }
-            catch (InvalidCastException ex)
+            catch (Exception ex) when (ex is InvalidCastException || ex is NullReferenceException)
             {
                 var message = string.Format(CultureInfo.CurrentCulture, "Incorrect type '{0}' expected from property '{1}'.", typeof(T).Name, propertyName);
                 throw new InvalidOperationException(message, ex);
