@@ -157,8 +157,8 @@ namespace MsmsImportExport
         private static readonly XName spectrumQueryNode = nameSpace + "spectrum_query";
         private static readonly XName searchHitNode = nameSpace + "search_hit";
 
-        private static readonly XName sequnceAttribute = "peptide";
-        private static readonly XName previouseAttribute = "peptide_prev_aa";
+        private static readonly XName sequenceAttribute = "peptide";
+        private static readonly XName previousAttribute = "peptide_prev_aa";
         private static readonly XName followingAttribute = "peptide_next_aa";
 
         private static readonly XName proteinAttribute = "protein";
@@ -203,11 +203,11 @@ namespace MsmsImportExport
             // Stays NaN when no score element matches any configured name. If several match, the
             // last one in document order wins.
             var score = double.NaN;
-            var base_sequence = hitXml.RequiredAttribute(sequnceAttribute).Value;
+            var baseSequence = hitXml.RequiredAttribute(sequenceAttribute).Value;
             // -1 stands for a missing neutral peptide mass.
             var peptideMass = hitXml.OptionalAttributeNumber(peptideMassAttribute, -1);
             // A missing or empty neighbour residue becomes a space.
-            var prev = FirstAminoAcidID(hitXml.OptionalAttributeText(previouseAttribute));
+            var prev = FirstAminoAcidID(hitXml.OptionalAttributeText(previousAttribute));
             var following = FirstAminoAcidID(hitXml.OptionalAttributeText(followingAttribute));
 
             var accession = hitXml.RequiredAttribute(proteinAttribute).Value;
@@ -225,12 +225,12 @@ namespace MsmsImportExport
                 var nTerminusModification = modificationInfo.OptionalAttributeNumber(nTerminusModificationAttribute, -1);
                 if (nTerminusModification > -1)
                 {
-                    modifications.Add(modificationTable.CreateModification(nTerminusModification, -1, base_sequence));
+                    modifications.Add(modificationTable.CreateModification(nTerminusModification, -1, baseSequence));
                 }
                 var cTerminusModification = modificationInfo.OptionalAttributeNumber(cTerminusModificationAttribute, -1);
                 if (cTerminusModification > -1)
                 {
-                    modifications.Add(modificationTable.CreateModification(cTerminusModification, base_sequence.Length, base_sequence));
+                    modifications.Add(modificationTable.CreateModification(cTerminusModification, baseSequence.Length, baseSequence));
                 }
 
                 foreach (var modification in modificationInfo.Elements(modificationNode))
@@ -239,7 +239,7 @@ namespace MsmsImportExport
                     // index 0.
                     var position = (int)modification.RequiredAttributeAsNumber(modificationPositionAttribute) - 1;
                     var modificationMass = modification.RequiredAttributeAsNumber(modificationMassAttribute);
-                    modifications.Add(modificationTable.CreateModification(modificationMass, position, base_sequence));
+                    modifications.Add(modificationTable.CreateModification(modificationMass, position, baseSequence));
 
                 }
             }
@@ -253,17 +253,16 @@ namespace MsmsImportExport
                 }
             }
 
-            var peptide = new PeptideInformation(prev, base_sequence, following, modifications, peptideMass);
+            var peptide = new PeptideInformation(prev, baseSequence, following, modifications, peptideMass);
             // Every title gets its own hit that shares the same protein, peptide and score
             // objects.
             return titles.Select(title => new TitledPeptideSearchHit(protein, peptide, title, score));
 
         }
 
-        private static char FirstAminoAcidID(string following)
+        private static char FirstAminoAcidID(string residues)
         {
-            var c = string.IsNullOrEmpty(following) ? ' ' : following[0];
-            return c;
+            return string.IsNullOrEmpty(residues) ? ' ' : residues[0];
         }
     }
 }
