@@ -30,10 +30,10 @@ namespace LanveLor
             var spectrumAttributeValue
                 = spectrumAttributeReader.SpectrumAttributeValue(spectrumQuery);
 
-            var isMgfWithTitle = StringComparer.OrdinalIgnoreCase.Equals(
+            var namesMgfFile = StringComparer.OrdinalIgnoreCase.Equals(
                 Path.GetExtension(spectrumAttributeValue), ".mgf");
             // Values not naming an .mgf file are taken as the title itself.
-            if (!isMgfWithTitle)
+            if (!namesMgfFile)
             {
                 return new[] { spectrumAttributeValue };
             }

@@ -39,8 +39,8 @@ namespace LanveLor
             {
                 try
                 {
-                    var filename = new FileInfo(file);
-                    using (var inFile = filename.Open(FileMode.Open, FileAccess.Read, FileShare.Read))
+                    var fileInfo = new FileInfo(file);
+                    using (var inFile = fileInfo.Open(FileMode.Open, FileAccess.Read, FileShare.Read))
                     using (var tr = new StreamReader(inFile))
                     {
                         // hits
