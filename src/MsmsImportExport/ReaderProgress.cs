@@ -89,8 +89,9 @@ namespace MsmsImportExport
         public void Run()
         {
             var factory = new TaskFactory();
-            // The task starts before ShowDialog so the modal loop is already running when the
-            // continuation closes the window.
+            // The window's handle is made before reading starts, so the continuation always invokes
+            // Finish on this thread, where the modal loop runs it, however soon reading ends.
+            CreateHandle();
             var importer = factory.StartNew(reader.ReadFiles);
             importer.ContinueWith(t => Finished());
 

@@ -11,11 +11,13 @@ namespace MsmsImportExport
         /// </summary>
         public Stream Open(string spectrumFile)
         {
-            var dialog = new FindMgfFile
+            using (var dialog = new FindMgfFile
             {
                 TargetFileName = spectrumFile
-            };
-            return dialog.ShowDialog() == DialogResult.OK ? dialog.OpenFile() : null;
+            })
+            {
+                return dialog.ShowDialog() == DialogResult.OK ? dialog.OpenFile() : null;
+            }
         }
     }
 }

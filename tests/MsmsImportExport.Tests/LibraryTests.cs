@@ -34,6 +34,23 @@ namespace MsmsImportExport.Tests
             RunReaderProgress(new[] { "a.xml", "b.xml" }, read.Add);
 
             Assert.Equal(new[] { "a.xml", "b.xml" }, read);
+
+            // With no files, reading ends before the window is up; the window must close all the same.
+            Exception error = null;
+            var emptyRun = new Thread(() =>
+            {
+                try
+                {
+                    RunReaderProgress(new string[0], read.Add);
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+            }) { IsBackground = true };
+            emptyRun.Start();
+            Assert.True(emptyRun.Join(TimeSpan.FromSeconds(30)));
+            Assert.Null(error);
         }
 
         [Fact]
